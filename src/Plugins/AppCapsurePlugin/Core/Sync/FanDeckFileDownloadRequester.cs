@@ -21,7 +21,7 @@ namespace WelroLio.Capsure.Plugin.Core.Sync
 
         public void FlagAdditionalFilesToDownload(string deviceId)
         {
-            var syncedPaletteFileInfoItems = _fileInfoModel.GetSyncAvailableFiles(deviceId, SyncWebService.FileTypes.Palette);
+            var syncedPaletteFileInfoItems = _fileInfoModel.GetSyncAvailableFiles(deviceId, SyncWebService.FileTypes.XRCXML);
 
             foreach (var fileInfoItem in syncedPaletteFileInfoItems)
             {

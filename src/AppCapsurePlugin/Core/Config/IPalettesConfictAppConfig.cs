@@ -1,0 +1,11 @@
+using WelroLio.Core.Config;
+
+namespace WelroLio.Capsure.Plugin.Core.Config
+{
+    /// <summary>
+    /// The configuration of the application that conflicts with palettes.
+    /// </summary>
+    public interface IPalettesConfictAppConfig : IConfictAppConfig
+    {
+    }
+}

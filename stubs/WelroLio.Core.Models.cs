@@ -1,0 +1,9 @@
+// The host's stand-in: the CAPSURE applications' quit request.
+namespace WelroLio.Core.Models
+{
+    /// <summary>Takes the requests to quit the application.</summary>
+    public interface IAppQuitRequestTracker
+    {
+        void RequestQuit();
+    }
+}
