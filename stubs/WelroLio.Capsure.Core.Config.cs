@@ -18,4 +18,18 @@ namespace WelroLio.Capsure.Core.Config
 
         bool UseApplyRevertSettingsWording { get; }
     }
+
+    /// <summary>The device sync options, as the application's settings give them.</summary>
+    public class DeviceSyncOptionsModel : IDeviceSyncOptionsModel
+    {
+        public string AutoUpdateFeedUrl { get; set; }
+
+        public string AutoUpdateFeedUrlDesktop { get; set; }
+
+        /// <summary>The configured feed, else the product's default.</summary>
+        public string GetAutoUpdateFeedUrl(string defaultUrl)
+        {
+            return string.IsNullOrEmpty(AutoUpdateFeedUrl) ? defaultUrl : AutoUpdateFeedUrl;
+        }
+    }
 }

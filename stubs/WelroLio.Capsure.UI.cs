@@ -8,4 +8,17 @@ namespace WelroLio.Capsure.UI
     {
         bool IsDeviceCommandInProgress { get; }
     }
+
+    /// <summary>The sync process's state, set by the caller. It raises no PropertyChanged: the command requery
+    /// that the plug-in starts on it is WPF, which does not run here.</summary>
+    public class SyncProcessViewModel : ISyncProcessViewModel
+    {
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add { }
+            remove { }
+        }
+
+        public bool IsDeviceCommandInProgress { get; set; }
+    }
 }

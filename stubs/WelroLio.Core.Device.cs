@@ -1,4 +1,4 @@
-// The host's stand-in: the CAPSURE applications' device contracts.
+// The host's stand-in: the CAPSURE applications' device contracts and measurement conversion.
 using System;
 using System.Collections.Generic;
 using AlraLio.DeviceServices;
@@ -32,5 +32,34 @@ namespace WelroLio.Core.Device
         void BeginConvert(IXRMeasurementSetWrapper measurementSet, IDeviceInfo deviceInfo, Action endAction);
 
         IList<Color> LastConvertedColors { get; }
+    }
+
+    /// <summary>A device, by its name and id.</summary>
+    public class DeviceInfo : IDeviceInfo, IDevice
+    {
+        public DeviceInfo(string name, string deviceId)
+        {
+            Name = name;
+            DeviceId = deviceId;
+        }
+
+        public string Name { get; private set; }
+
+        public string DeviceId { get; private set; }
+    }
+
+    /// <summary>Makes one colour of each measurement, with its L, a, b and its index; bridges none.</summary>
+    public class DeviceBridgeColorProcessor : IDeviceBridgeColorProcessor
+    {
+        public Palette ConvertAndBridge(IXRMeasurementSetWrapper measurementSet, IDeviceInfo deviceInfo)
+        {
+            var palette = new Palette(deviceInfo.Name);
+            for (var i = 0; i < measurementSet.Measurements.Count; i++)
+            {
+                var lab = measurementSet.Measurements[i];
+                palette.Colors.Add(new Color("Measurement " + i, lab[0], lab[1], lab[2]) { MeasurementIndex = i });
+            }
+            return palette;
+        }
     }
 }

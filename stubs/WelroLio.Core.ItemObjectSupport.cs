@@ -2,6 +2,7 @@
 using WelroLio.Core.ColorObjects;
 using WelroLio.Core.Device;
 using WelroLio.Core.ItemObjects;
+using WelroLio.Core.StateTrackers;
 
 namespace WelroLio.Core.ItemObjectSupport
 {
@@ -33,5 +34,45 @@ namespace WelroLio.Core.ItemObjectSupport
         string GetDeviceItemName(IDevice device);
 
         IDeviceItem CreateDeviceItem(Palette palette, IDeviceInfo deviceInfo);
+    }
+
+    /// <summary>Creates the plain items of the item tree.</summary>
+    public class ItemObjectFactory : IItemObjectFactory
+    {
+        /// <summary>A device item named after the device, holding an item of its palette.</summary>
+        public DeviceContainerItem CreateDeviceContainerItem(Palette palette, IDeviceInfo deviceInfo)
+        {
+            var deviceItem = new DeviceContainerItem(deviceInfo.Name);
+            deviceItem.Items.Add(CreatePaletteItem(palette));
+            return deviceItem;
+        }
+
+        public ContainerItem CreateContainerItem(string name, ContainerTypes containerType)
+        {
+            return new ContainerItem(name);
+        }
+
+        public PaletteItem CreatePaletteItem(Palette palette)
+        {
+            return new PaletteItem(palette);
+        }
+    }
+
+    /// <summary>Adds items to the tree that the item state tracker holds.</summary>
+    public class ItemCommandHandlerLogic : IItemCommandHandlerLogic
+    {
+        private readonly IItemStateTracker _itemStateTracker;
+        private readonly IItemObjectFactory _itemObjectFactory;
+
+        public ItemCommandHandlerLogic(IItemStateTracker itemStateTracker, IItemObjectFactory itemObjectFactory)
+        {
+            _itemStateTracker = itemStateTracker;
+            _itemObjectFactory = itemObjectFactory;
+        }
+
+        public void AddSystemPaletteItem(Palette palette)
+        {
+            _itemStateTracker.SystemPalettesRootItem.Items.Add(_itemObjectFactory.CreatePaletteItem(palette));
+        }
     }
 }

@@ -6,4 +6,15 @@ namespace WelroLio.Core.Models
     {
         void RequestQuit();
     }
+
+    /// <summary>Records whether quitting was requested.</summary>
+    public class AppQuitRequestTracker : IAppQuitRequestTracker
+    {
+        public bool IsQuitRequested { get; private set; }
+
+        public void RequestQuit()
+        {
+            IsQuitRequested = true;
+        }
+    }
 }

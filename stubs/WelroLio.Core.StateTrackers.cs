@@ -16,4 +16,26 @@ namespace WelroLio.Core.StateTrackers
     {
         List<List<Palette>> AllPaletteLists { get; }
     }
+
+    /// <summary>Holds the root of the system palettes.</summary>
+    public class ItemStateTracker : IItemStateTracker
+    {
+        private readonly ContainerItem _systemPalettesRootItem = new ContainerItem("System Palettes");
+
+        public ContainerItem SystemPalettesRootItem
+        {
+            get { return _systemPalettesRootItem; }
+        }
+    }
+
+    /// <summary>Holds the user's palette lists.</summary>
+    public class PaletteStateTracker : IPaletteStateTracker
+    {
+        private readonly List<List<Palette>> _allPaletteLists = new List<List<Palette>>();
+
+        public List<List<Palette>> AllPaletteLists
+        {
+            get { return _allPaletteLists; }
+        }
+    }
 }

@@ -1,4 +1,4 @@
-// The host's stand-in: the CAPSURE applications' user interface contracts.
+// The host's stand-in: the CAPSURE applications' user interface contracts and dispatcher.
 using System;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -32,5 +32,14 @@ namespace WelroLio.Core.UI
     /// <summary>Plug-in view model of quitting the application.</summary>
     public interface IAppQuitViewModelPlugin : IAppQuitViewModelPluginBase
     {
+    }
+
+    /// <summary>Runs each action at once: the caller's thread is the only one here.</summary>
+    public class DispatcherWrapper : IDispatcherWrapper
+    {
+        public void SafeDispatch(Action action)
+        {
+            action();
+        }
     }
 }

@@ -1,6 +1,7 @@
 // The host's stand-in: the CAPSURE applications' utility services.
 using System;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 
@@ -18,5 +19,34 @@ namespace WelroLio.Core.Utility
     public interface IDelegateHelperWrapper
     {
         void Invoke(Action action);
+    }
+
+    /// <summary>Reads an image that an assembly embeds under its file name, and decodes it (WPF: not run here).</summary>
+    public class ImageCache : IImageCache
+    {
+        public BitmapFrame GetIconFromCallingAssembly(string assemblyName, string fileName)
+        {
+            return Read(Assembly.Load(assemblyName), fileName);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ImageSource GetImageFromCallingAssembly(string fileName)
+        {
+            return Read(Assembly.GetCallingAssembly(), fileName);
+        }
+
+        private static BitmapFrame Read(Assembly assembly, string fileName)
+        {
+            return BitmapFrame.Create(assembly.GetManifestResourceStream(fileName), BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
+        }
+    }
+
+    /// <summary>Calls each delegate at once.</summary>
+    public class DelegateHelperWrapper : IDelegateHelperWrapper
+    {
+        public void Invoke(Action action)
+        {
+            action();
+        }
     }
 }
