@@ -20,9 +20,7 @@ namespace WelroLio.Capsure.Plugin.UI.Device
         /// <returns>The settings control viewmodel.</returns>
         public Type GetSettingsControlType(IDeviceInfo deviceInfo)
         {
-            var type = deviceInfo.Name == "GoldenEye" ? typeof(ISyncSettingsControl) : null;
-
-            return type;
+            return deviceInfo.Name == "GoldenEye" ? typeof(ISyncSettingsControl) : null;
         }
     }
 }
