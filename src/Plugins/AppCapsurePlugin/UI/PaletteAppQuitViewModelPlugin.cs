@@ -26,10 +26,10 @@ namespace WelroLio.Capsure.Plugin.UI
 
         private void RegisterListeners()
         {
-            _syncProcessViewModel.PropertyChanged += OnSyncProcessStateTracker_PropertyChanged;
+            _syncProcessViewModel.PropertyChanged += OnSyncProcessViewModel_PropertyChanged;
         }
         
-        private void OnSyncProcessStateTracker_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        private void OnSyncProcessViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(ISyncProcessViewModel.IsDeviceCommandInProgress))
             {
