@@ -19,42 +19,42 @@ BasicConfigurator.Configure(LogManager.GetRepository(Assembly.GetEntryAssembly()
 var samples = args.Skip(2).Select(sample => sample.Split(',').Select(value => double.Parse(value, CultureInfo.InvariantCulture)).ToArray()).ToList();
 var host = new PluginHost(args[0], File.ReadAllLines(args[1]), Path.GetDirectoryName(Path.GetFullPath(args[1])));
 
-Console.WriteLine("== 1-2. App-level models");
+Console.WriteLine("== App-level models");
 PrintModel(host.PalettesModel, host.PalettesModel.IsHelpAvailable, host.PalettesModel.UseApplyRevertSettingsWording);
 PrintModel(host.SyncUtilityModel, host.SyncUtilityModel.IsHelpAvailable, host.SyncUtilityModel.UseApplyRevertSettingsWording);
 PrintModel(host.NcsSyncUtilityModel, host.NcsSyncUtilityModel.IsHelpAvailable, host.NcsSyncUtilityModel.UseApplyRevertSettingsWording);
 PrintModel(host.QcSyncUtilityModel, host.QcSyncUtilityModel.IsHelpAvailable, host.QcSyncUtilityModel.UseApplyRevertSettingsWording);
-Console.WriteLine("== 3. Auto-update feeds");
+Console.WriteLine("== Auto-update feeds");
 foreach (var provider in host.FeedProviders)
 {
     Console.WriteLine($"{provider.GetType().Name}: {provider.AutoUpdateFeedUrl ?? "(none)"}");
 }
-Console.WriteLine("== 4. Conflicting applications");
+Console.WriteLine("== Conflicting applications");
 Console.WriteLine($"Palettes: {host.PalettesConflict.ConflictingProcessName}, {host.PalettesConflict.ConfictAppBehavior}");
 Console.WriteLine($"Sync Utility: {host.SyncUtilityConflict.ConflictingProcessName}, {host.SyncUtilityConflict.ConfictAppBehavior}");
 
-Console.WriteLine("== 5. Start-up");
+Console.WriteLine("== Start-up");
 host.Startup.LoadAdditionalSystemPalettes();
 Console.WriteLine($"load device palettes: {host.Startup.ShouldLoadDevicePalettes}; system palettes loaded: {string.Join(", ", host.Importer.SystemPalettes.Select(palette => palette.Name))}");
-Console.WriteLine($"== 6. Shut-down: store device palettes: {host.Shutdown.ShouldStoreDevicePalettes}");
-Console.WriteLine($"== 7. Colours in a user palette at most: {host.ColorsLimit.MaxUserPaletteColorLimit}");
+Console.WriteLine($"== Shut-down: store device palettes: {host.Shutdown.ShouldStoreDevicePalettes}");
+Console.WriteLine($"== Colours in a user palette at most: {host.ColorsLimit.MaxUserPaletteColorLimit}");
 host.CultureConfigurator.Configure(CultureInfo.CurrentUICulture);
-Console.WriteLine($"== 8. Culture: {CultureInfo.CurrentUICulture.DisplayName} given, CAPSURE resources read in {WelroLio.Capsure.Properties.Resources.Culture.DisplayName}");
+Console.WriteLine($"== Culture: {CultureInfo.CurrentUICulture.DisplayName} given, CAPSURE resources read in {WelroLio.Capsure.Properties.Resources.Culture.DisplayName}");
 
-Console.WriteLine($"== 13. Settings control of {host.Device.Name}: {host.ControlSelector.GetSettingsControlType(host.Device)?.Name ?? "(none)"}");
+Console.WriteLine($"== Settings control of {host.Device.Name}: {host.ControlSelector.GetSettingsControlType(host.Device)?.Name ?? "(none)"}");
 var deviceItemName = host.DeviceItemBuilder.GetDeviceItemName(host.Device);
-Console.WriteLine($"== 11. Device item of {host.Device.Name}: {deviceItemName ?? "(none)"}");
+Console.WriteLine($"== Device item of {host.Device.Name}: {deviceItemName ?? "(none)"}");
 var deviceItem = host.DeviceItemBuilder.CreateDeviceItem(new Palette(deviceItemName ?? host.Device.Name), host.Device) as ContainerItem;
 PrintTree();
 
-Console.WriteLine("== 12. Fan deck downloads");
+Console.WriteLine("== Fan deck downloads");
 host.DownloadRequester.FlagAdditionalFilesToDownload(host.Device.DeviceId);
 Console.WriteLine("flagged: " + string.Join(", ", host.Files.GetDeviceFiles(host.Device.DeviceId, WelroLio.Capsure.SyncWebService.FileTypes.XRCXML).Where(file => file.IsSetToSyncToLocalCache)));
 Console.WriteLine("the host's sync downloads the flagged files");
 host.Files.CompleteDownloads();
 PrintTree();
 
-Console.WriteLine("== 9. Measurement conversion");
+Console.WriteLine("== Measurement conversion");
 host.Converter.BeginConvert(new AlraLio.DeviceServices.XRMeasurementSetWrapper(samples), host.Device, () => Console.WriteLine("conversion ended"));
 host.Converter.LastConvertedColors.ToList().ForEach(color => Console.WriteLine("  " + color));
 var export = new Palette("Last export");
@@ -63,7 +63,7 @@ host.Exports.LastExportedPalette = export;
 Console.WriteLine("published as the last exported palette; device palette:");
 deviceItem?.FindFirstPaletteItem().Palette.Colors.ForEach(color => Console.WriteLine("  " + color));
 
-Console.WriteLine("== 10, 15. Measurements into a user palette; quit command");
+Console.WriteLine("== Measurements into a user palette; quit command");
 foreach (var busy in new[] { false, true })
 {
     host.Sync.IsSyncInProgress = busy;
